@@ -17,7 +17,7 @@ namespace SyncfusionBlazorApp5_GridTest_DblClick.Pages
 
         /// <summary>
         /// Holds the string from GetPersistData; stays null until Save State is clicked, so Set
-        /// State before any save passes null to SetPersistData.
+        /// State before any save leaves the grid as it is.
         /// </summary>
         public string _state;
 
@@ -31,7 +31,8 @@ namespace SyncfusionBlazorApp5_GridTest_DblClick.Pages
         /// </summary>
         async Task OnSetClickHandler()
         {
-            await this.Grid.SetPersistData(_state);
+            if (_state != null)
+                await this.Grid.SetPersistData(_state);
         }
 
         async Task OnResetClickHandler()
