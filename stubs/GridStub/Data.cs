@@ -66,7 +66,9 @@ public static class DataOperations
 public static class DataUtil
 {
     public static IDictionary<string, object> PerformAggregation(IEnumerable data, List<Aggregate> aggregates) =>
-        aggregates.ToDictionary(a => $"{a.Field} - {a.Type.ToLower()}", a => (object)data.Cast<object>().Sum(x => Convert.ToDouble(Value(x, a.Field))));
+        aggregates.ToDictionary(a => Key(a.Field, a.Type), a => (object)data.Cast<object>().Sum(x => Convert.ToDouble(Value(x, a.Field))));
+
+    internal static string Key(string field, string type) => $"{field} - {type.ToLower()}";
 
     internal static object Value(object record, string field) => record.GetType().GetProperty(field).GetValue(record);
 }
